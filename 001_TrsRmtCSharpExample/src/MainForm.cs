@@ -164,14 +164,14 @@ namespace TrsRmt_CSharp_Example {
         //----------------------------------------------------------------------------------------------------
         private void btn_StartScript_Click(object sender, EventArgs e) {
             try {
-                Remote.SendScriptCommand(ScriptCommand.Run);
+                Remote.SendScriptCommand(ScriptCommand.RUN);
             } catch (Exception E) {
                 MessageBox.Show("Error:" + E.Message);
             }
         }
         private void btn_StopScript_Click(object sender, EventArgs e) {
             try {
-                Remote.SendScriptCommand(ScriptCommand.Stop);
+                Remote.SendScriptCommand(ScriptCommand.END);
             } catch (Exception E) {
                 MessageBox.Show("Error:" + E.Message);
             }
@@ -182,7 +182,7 @@ namespace TrsRmt_CSharp_Example {
             // GetStatus throws, polling stays off after the error is shown.
             timer_Update.Enabled = false;
             try {
-                ScriptState SState = ScriptState.Null, DState = ScriptState.Null;
+                ScriptState SState = ScriptState._NOSTATUS, DState = ScriptState._NOSTATUS;
                 if (!Remote.IsConnected()) {
                     // While disconnected, the timer keeps ticking once a second and only checks
                     // the connection, so status updates resume by themselves after Connect.
@@ -253,10 +253,10 @@ namespace TrsRmt_CSharp_Example {
             try {
                 int DeviceID = GetDeviceID_For_EventCapableDevice();
                 if (DeviceID < 0) throw new Exception("No devices with waveform capability are present in TRSSIM");
-                // This instance is replaced by the out argument, so its initial contents are never
-                // used.
+                // GetWaveformInfo resets every field of this ref argument before filling it, so its
+                // initial contents are never used.
                 WaveformInfo W = new WaveformInfo();
-                Remote.GetWaveformInfo(DeviceID, int.Parse(txt_WaveformRefNum.Text), out W);
+                Remote.GetWaveformInfo(DeviceID, int.Parse(txt_WaveformRefNum.Text), ref W);
 
                 DisplayWaveformInfo(W);
             } catch (Exception E) {
@@ -281,7 +281,7 @@ namespace TrsRmt_CSharp_Example {
                 int DeviceID = GetDeviceID_For_EventCapableDevice();
                 if (DeviceID < 0) throw new Exception("No devices with waveform capability are present in TRSSIM");
                 Waveform WFORM = new Waveform();
-                Remote.GetWaveform(DeviceID, int.Parse(txt_WaveformRefNum.Text), out WFORM);
+                Remote.GetWaveform(DeviceID, int.Parse(txt_WaveformRefNum.Text), ref WFORM);
                 // The header is shown before the save dialog opens, so it stays visible even if
                 // the save is cancelled.
                 DisplayWaveformInfo(WFORM.Info);
