@@ -1,6 +1,7 @@
 // A plain stand-in for the simulator server, not the server itself. It answers what TrsRmt sends,
 // in the shapes its parsers read, from devices, events and waveforms read out of a plain data file
-// (format in README.md). No script language is interpreted.
+// (format in README.md). No script language is interpreted, so DO statements are only logged and
+// the DO state is always IDLE.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -44,7 +45,6 @@ namespace Advent.TrsRmt.Stubs
         private readonly Dictionary<string, List<string>> _Logs = new Dictionary<string, List<string>> { { "FILE", new List<string>() }, { "SCRIPT", new List<string>() } };
         private string _ScriptSource = null;
         private string _ScriptStatus = "STOP";
-        private string _DoStatus = "IDLE";
 
         public static void Main(string[] Args)
         {
@@ -111,7 +111,6 @@ namespace Advent.TrsRmt.Stubs
                 if (Request.StartsWith("DO "))
                 {
                     _Logs["SCRIPT"].AddRange(SplitLines(Request.Substring(3)));
-                    _DoStatus = "IDLE";
                     return "OK";
                 }
                 if (Request.StartsWith("DEV ")) return DeviceCommand(Request.Split(' '));
@@ -122,7 +121,7 @@ namespace Advent.TrsRmt.Stubs
                     case "FILE OPEN": return OpenFile(Rest);
                     case "GET DEVICES": return Ok(_Devices.Select(d => "DEVICE=" + d.Line));
                     case "GET LOG": return GetLogs(Rest.Trim());
-                    case "GET STATUS": return "SCRIPT=" + _ScriptStatus + " DO=" + _DoStatus;
+                    case "GET STATUS": return "SCRIPT=" + _ScriptStatus + " DO=IDLE";
                     case "SCRIPT SOURCE":
                         _ScriptSource = Rest;
                         _Logs["SCRIPT"].AddRange(SplitLines(Rest));
@@ -135,7 +134,6 @@ namespace Advent.TrsRmt.Stubs
                     case "RESET":
                         _ScriptSource = null;
                         _ScriptStatus = "STOP";
-                        _DoStatus = "IDLE";
                         foreach (Device Dev in _Devices) Dev.Position = -1;
                         foreach (List<string> Log in _Logs.Values) Log.Clear();
                         return "OK";
