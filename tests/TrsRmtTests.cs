@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -29,6 +30,7 @@ namespace Advent.TrsRmt.Tests
         private readonly TrsRmt Remote = new TrsRmt();
         private readonly string DataFile = Path.GetTempFileName();
         private ScriptState SState = ScriptState._NOSTATUS, DState = ScriptState._NOSTATUS;
+        private readonly CultureInfo Culture = CultureInfo.CurrentCulture;
 
         public TrsRmtTests()
         {
@@ -36,9 +38,12 @@ namespace Advent.TrsRmt.Tests
             ServerThread.Start();
             File.WriteAllText(DataFile, Data);
             Remote.Connect("127.0.0.1", Server.Port);
+            // A comma decimal separator must not change how the server's dotted values are read.
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         }
         public void Dispose()
         {
+            CultureInfo.CurrentCulture = Culture;
             Remote.Disconnect();
             File.Delete(DataFile);
         }

@@ -178,8 +178,8 @@ namespace TrsRmt_CSharp_Example {
         }
         private void timer_Update_Tick(object sender, EventArgs e) {
             // Polling is paused for the whole tick so a slow status call or an open message box
-            // cannot start another tick on top of it. Both normal paths turn it back on; if
-            // GetStatus throws, polling stays off after the error is shown.
+            // cannot start another tick on top of it. Every path turns it back on; after an
+            // error, once the message box is closed.
             timer_Update.Enabled = false;
             try {
                 ScriptState SState = ScriptState._NOSTATUS, DState = ScriptState._NOSTATUS;
@@ -198,6 +198,7 @@ namespace TrsRmt_CSharp_Example {
                 timer_Update.Enabled = true;
             } catch (Exception E) {
                 MessageBox.Show("Error:" + E.Message);
+                timer_Update.Enabled = true;
             }
         }
         //----------------------------------------------------------------------------------------------------

@@ -111,9 +111,9 @@ namespace Advent.TrsRmt
         {
             string Result = Send(Command);
             if(Result.StartsWith("ERROR"))
-                throw new TrsRmtException(Result.Substring("ERROR".Length + 1));
+                throw new TrsRmtException(Result.Substring("ERROR".Length).TrimStart());
             if (Result.StartsWith("WARNING")) 
-                throw new TrsRmtException("WARNING: " + Result.Substring("WARNING".Length + 1));
+                throw new TrsRmtException("WARNING: " + Result.Substring("WARNING".Length).TrimStart());
             return Result.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
         }
 
@@ -288,7 +288,7 @@ namespace Advent.TrsRmt
                                 int hour = int.Parse(sFields[3]);
                                 int minute = int.Parse(sFields[4]);
                                 int second = int.Parse(sFields[5]);
-                                fTime = double.Parse(sFields[6]);
+                                fTime = double.Parse(sFields[6], CultureInfo.InvariantCulture);
                                 dtPC = new DateTime(year, month, day, hour, minute, second);
                                 break;
                             case "WAVE":
@@ -378,10 +378,10 @@ namespace Advent.TrsRmt
                     case "INFO" :
                         string[] Fields = Response.Substring(iEq+1).Split(':');
                         if(Fields.Length<6) throw new TrsRmtException("Too few fields in INFO response:" + Response);
-                        Info.StartTime = double.Parse(Fields[0]);
+                        Info.StartTime = double.Parse(Fields[0], CultureInfo.InvariantCulture);
                         Info.NumSamples = int.Parse(Fields[1]);
-                        Info.SampleRate = double.Parse(Fields[2]);
-                        Info.ScaleFact = double.Parse(Fields[3]);
+                        Info.SampleRate = double.Parse(Fields[2], CultureInfo.InvariantCulture);
+                        Info.ScaleFact = double.Parse(Fields[3], CultureInfo.InvariantCulture);
                         Info.MaxBlockSize = int.Parse(Fields[4]);
                         Info.BitsPerSample = int.Parse(Fields[5]);
                     break;
@@ -396,8 +396,8 @@ namespace Advent.TrsRmt
         }
 
         /// <summary>
-        /// Downloads blocks 1..NumBlocks and fills Samples with ScaleFact times each signed 16-bit
-        /// value.
+        /// Downloads blocks 1..NumBlocks, stopping once NumSamples are read, and fills Samples with
+        /// ScaleFact times each signed 16-bit value.
         /// </summary>
         public void GetWaveform(int DeviceID, int WaveformRefnum, ref Waveform Wave)
         {
@@ -412,9 +412,10 @@ namespace Advent.TrsRmt
             int SampleNum = 0 ;
             for(int BlockNum = 1 ; BlockNum <= Wave.Info.NumBlocks ; BlockNum ++)
             {
-                if(SampleNum > Wave.Info.NumSamples ) return ; // Ignore overflow condition :-/ $%&^$%&!
+                if(SampleNum >= Wave.Info.NumSamples ) return ; // Ignore overflow condition :-/ $%&^$%&!
 
                 var Response = SendCommand("DEV " + ((char)DeviceID) + " GET WAVEBLOCK " + WaveformRefnum + " " + BlockNum);
+                if (Response.Length < 2) throw new TrsRmtException("Too few responses to GET WAVEBLOCK");
                 // Line 0 is the header and line 1 must be BLOCK=count:bits.
                 if(!Response[1].StartsWith("BLOCK=")) throw new TrsRmtException("Expected GET WAVEBLOCK to contain BLOCK= but got " + Response[1]);
                 string[] Fields = Response[1].Substring("BLOCK=".Length).Split(':');
@@ -423,7 +424,6 @@ namespace Advent.TrsRmt
                 if (BitsPerSample != 16) throw new TrsRmtException("Cannot download unsupported resolution of " + BitsPerSample + " bits per sample");
                 int NumValues = int.Parse(Fields[0]);
 
-                if (Response.Length < 2) throw new TrsRmtException("Too few responses to GET WAVEBLOCK");
                 for (int i = 2 ; i < Response.Length; i ++)
                 {
 
@@ -442,8 +442,9 @@ namespace Advent.TrsRmt
                         NumValues --;
                     }
                 }
-                // The count in BLOCK= must match the samples actually read from this block.
-                if(NumValues != 0)
+                // The count in BLOCK= must match the samples actually read from this block, unless
+                // they filled Samples and the rest were ignored.
+                if(NumValues != 0 && SampleNum < Wave.Info.NumSamples)
                 {
                     if(NumValues > 0) throw new TrsRmtException("Block " + BlockNum + " of waveform data contained " + NumValues + " too few samples");
                     if(NumValues < 0) throw new TrsRmtException("Block " + BlockNum + " of waveform data contained " + NumValues + " too many samples");
