@@ -27,14 +27,14 @@ namespace Advent.TrsRmt
         public readonly int ACWaveRefNum = 0;       // Ref Num of Saved AC waveform (pre and post triggering)
         public readonly int DCWaveRefNum = 0;       // Ref Num of Saved DC waveform (pre and post triggering)
 
-        internal Event(string _Name, int _EventType, double _Time, DateTime _PCTime, int _ACWaveRefNum, int _DCWaveRefNUm, List<EventField> _EventFields)
+        internal Event(string _Name, int _EventType, double _Time, DateTime _PCTime, int _ACWaveRefNum, int _DCWaveRefNum, List<EventField> _EventFields)
         {
             Name = _Name;
             EventType = _EventType;
             Time = _Time;
             PCTime = _PCTime;
             ACWaveRefNum = _ACWaveRefNum;
-            DCWaveRefNum = _DCWaveRefNUm;
+            DCWaveRefNum = _DCWaveRefNum;
             Fields = _EventFields;
         }
     }
