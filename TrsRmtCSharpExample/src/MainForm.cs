@@ -25,7 +25,7 @@ namespace TrsRmt_CSharp_Example {
             cbo_EventSelector.SelectedIndex = 0;
 
             int[] Tabs = new int[20];
-            for (int i = 0; i < 20; i++) {
+            for (int i = 0; i < Tabs.Length; i++) {
                 // Builds 20 tab stops 80 pixels apart, starting at 30. For example, i = 2 gives
                 // 190, so the "Name:\t" columns line up at 30, 110, 190 and so on.
                 Tabs[i] = 30 + 80 * i;
